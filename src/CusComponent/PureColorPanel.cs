@@ -1,0 +1,45 @@
+using System.Windows.Forms;
+using System.Drawing;
+using System.ComponentModel;
+
+namespace GartaRia.CusComponent
+{
+    /// <summary>
+    /// 纯色背景处理
+    /// </summary>
+    public class PureColorPanel : Panel
+    {
+        private IContainer components;
+
+        public PureColorPanel()
+        {
+            InitializeComponent();
+        }
+
+
+        /// <summary>
+        /// Paints the whole client area in one fixed light blue regardless of BackColor;
+        /// base.OnPaint is not called, so Paint event handlers never run.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            Rectangle var_rect = new Rectangle(0, 0, this.ClientSize.Width, this.ClientSize.Height);
+            e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(171, 204, 245)), var_rect);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+        }
+
+    }
+}
