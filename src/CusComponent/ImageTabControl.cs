@@ -87,9 +87,9 @@ namespace GartaRia.CusComponent
                 else
                 {
                     SizeMode = this.defaultSizeModel;
-                    // Text mode assigns the captured default to Size, the control's own size, not
-                    // ItemSize, so header sizes grown by earlier painting stay as they are.
-                    Size = this.defaultSize;
+                    // Text mode gives the captured default back to ItemSize, so header sizes grown
+                    // by earlier painting return to the base control's.
+                    ItemSize = this.defaultSize;
                 }
             }
         }

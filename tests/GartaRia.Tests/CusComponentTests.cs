@@ -45,6 +45,24 @@ namespace GartaRia.Tests
                 Assert.Equal(16 + tabs.Padding.Y * 2, tabs.ItemSize.Height);
             }
         }
+
+        [Fact]
+        public void TextModeKeepsTheControlSizeAndRestoresTheHeaderLayout()
+        {
+            Size captured = new TabControl().ItemSize;
+            var tabs = new ImageTabControl { Size = new Size(400, 200) };
+            tabs.TabPages.Add("one");
+            tabs.TabPages.Add("two");
+            tabs.TabPages.Add("three");
+            using (Host.Show(tabs))
+            {
+                Host.Render(tabs);
+                tabs.TabType = ImageTabControl.TabTypeEnum.Text;
+                Assert.Equal(new Size(400, 200), tabs.Size);
+                Assert.Equal(TabSizeMode.Normal, tabs.SizeMode);
+                Assert.Equal(captured, tabs.ItemSize);
+            }
+        }
     }
 
     public class TabControlExTests
