@@ -19,6 +19,20 @@ namespace GartaRia.Tests
             public void Click() { OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)); }
             public void Hover() { OnMouseHover(System.EventArgs.Empty); }
             public void Leave() { OnMouseLeave(System.EventArgs.Empty); }
+
+            /// <summary>Paints only the clip, as a repaint of an uncovered part of the cell does.</summary>
+            public Bitmap PaintPart(Rectangle clip)
+            {
+                var bitmap = new Bitmap(Width, Height);
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.SetClip(clip);
+                    var e = new PaintEventArgs(g, clip);
+                    OnPaintBackground(e);
+                    OnPaint(e);
+                }
+                return bitmap;
+            }
         }
 
         [Fact]
@@ -68,6 +82,15 @@ namespace GartaRia.Tests
                 Assert.True(bottom.B - bottom.R > 80, bottom.ToString());
                 cell.Leave();
                 Assert.Equal(Color.Gainsboro.ToArgb(), Host.Render(cell).GetPixel(5, 29).ToArgb());
+
+                // A repaint of part of the cell draws that part as a whole repaint does.
+                cell.Text = "Name";
+                cell.Hover();
+                Bitmap whole = cell.PaintPart(new Rectangle(0, 0, 100, 30));
+                Bitmap part = cell.PaintPart(new Rectangle(40, 0, 60, 15));
+                for (int x = 40; x < 100; x++)
+                    for (int y = 0; y < 15; y++)
+                        Assert.Equal(whole.GetPixel(x, y).ToArgb(), part.GetPixel(x, y).ToArgb());
             }
         }
 

@@ -152,8 +152,8 @@ namespace GartaRia.CusTable.tb1
             if (IsFocusOn)
             {
                 // While hovered, a vertical gradient from white to MouseOverColor replaces the
-                // plain BackColor fill.
-                brush = new System.Drawing.Drawing2D.LinearGradientBrush(rect, Color.White, MouseOverColor, 90, true);
+                // plain BackColor fill; it spans the whole control, so a partial repaint matches.
+                brush = new System.Drawing.Drawing2D.LinearGradientBrush(this.ClientRectangle, Color.White, MouseOverColor, 90, true);
             }
             g.FillRectangle(brush, rect);
         }
@@ -161,9 +161,9 @@ namespace GartaRia.CusTable.tb1
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            Rectangle rect = e.ClipRectangle;
-            // Shifts the clip rectangle by its size difference from the control; for a repaint of
-            // the whole client area the offset is zero.
+            // The client rectangle, not the clip, places the text and arrow, so a partial repaint
+            // draws them where a whole one does; the offset below is zero without a border.
+            Rectangle rect = this.ClientRectangle;
             Rectangle rectangle = new Rectangle(rect.Location.X + (rect.Width - this.Width), rect.Location.Y + (rect.Height - this.Height), rect.Width, rect.Height);
             Graphics g = e.Graphics;
             SizeF size = g.MeasureString(text, this.Font);
