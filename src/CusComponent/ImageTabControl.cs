@@ -131,6 +131,9 @@ namespace GartaRia.CusComponent
                 // are rescaled to that size.
                 ImageList.ImageSize = new Size(32, 32);
             }
+            // The hint is set before any text in this paint call is drawn, so the text is
+            // anti-aliased.
+            e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
             for (int i = 0; i < this.TabCount; i++)
             {
                 if (this.SelectedIndex == i)
@@ -186,11 +189,13 @@ namespace GartaRia.CusComponent
                     Image img = new Bitmap(1, 1);
                     if (imgIndex >= 0)
                     {
+                        img.Dispose();
                         img = ImageList.Images[imgIndex];
                     }
                     // A non-empty ImageKey overrides ImageIndex when both are set.
                     if (imgKey != null && imgKey != "")
                     {
+                        img.Dispose();
                         img = ImageList.Images[imgKey];
                     }
 
@@ -198,11 +203,10 @@ namespace GartaRia.CusComponent
                     // top edge.
                     e.Graphics.DrawImage(img,
                                          rect.X + (rect.Width - img.Width) / 2, rect.Top + Padding.Y);
+                    img.Dispose();
                 }
 
             }
-            // This hint is set only after all text in this paint call has been drawn.
-            e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
         }
 
         /// <summary>
@@ -227,10 +231,12 @@ namespace GartaRia.CusComponent
                     Image img = new Bitmap(1, 1);
                     if (imgIndex >= 0)
                     {
+                        img.Dispose();
                         img = ImageList.Images[imgIndex];
                     }
                     if (imgKey != null && imgKey != "")
                     {
+                        img.Dispose();
                         img = ImageList.Images[imgKey];
                     }
                     // Only the list's image size is fitted here, not the text, since this mode
@@ -246,6 +252,7 @@ namespace GartaRia.CusComponent
                     e.Graphics.DrawImage(img,
                                          rect.X + (rect.Width - img.Width) / 2,
                                          rect.Y + Padding.Y);
+                    img.Dispose();
                 }
             }
         }

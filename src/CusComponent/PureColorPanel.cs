@@ -24,7 +24,10 @@ namespace GartaRia.CusComponent
         protected override void OnPaint(PaintEventArgs e)
         {
             Rectangle var_rect = new Rectangle(0, 0, this.ClientSize.Width, this.ClientSize.Height);
-            e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(171, 204, 245)), var_rect);
+            using (Brush brush = new SolidBrush(Color.FromArgb(171, 204, 245)))
+            {
+                e.Graphics.FillRectangle(brush, var_rect);
+            }
         }
 
         protected override void Dispose(bool disposing)

@@ -149,7 +149,11 @@ namespace GartaRia.CusComponent
         protected override void OnPaint(PaintEventArgs e)
         {
             //绘制背景颜色
-            e.Graphics.FillRectangle(new SolidBrush(TabBackColor), new Rectangle(0, 0, this.Width, this.Height));
+            using (Brush brush = new SolidBrush(TabBackColor))
+            {
+                e.Graphics.FillRectangle(brush, new Rectangle(0, 0, this.Width, this.Height));
+            }
+            e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
 
             //计算绘制位置信息
             for (int i = 0; i < this.TabCount; i++)
@@ -178,11 +182,14 @@ namespace GartaRia.CusComponent
                                       pt.X,
                                       pt.Y - textPointYoffset);
                 pt.Y -= 1;
-                e.Graphics.DrawString(TabPages[i].Text,
-                                       this.Font,
-                                       new SolidBrush(this.SelectedTab.ForeColor),
-                                       pt.X + textPointXoffset,
-                                       pt.Y - textPointYoffset);
+                using (Brush brush = new SolidBrush(this.SelectedTab.ForeColor))
+                {
+                    e.Graphics.DrawString(TabPages[i].Text,
+                                           this.Font,
+                                           brush,
+                                           pt.X + textPointXoffset,
+                                           pt.Y - textPointYoffset);
+                }
 
 
                 //绘制图标
@@ -194,11 +201,13 @@ namespace GartaRia.CusComponent
                     Image img = new Bitmap(32, 32);
                     if (imgIndex > -1)
                     {
+                        img.Dispose();
                         img = this.ImageList.Images[imgIndex];
                     }
                     // A non-empty ImageKey takes priority over ImageIndex.
                     if (imgKey != null && imgKey != "")
                     {
+                        img.Dispose();
                         img = this.ImageList.Images[imgKey];
                     }
 
@@ -206,7 +215,7 @@ namespace GartaRia.CusComponent
                     if (tabImagePosX != 0 && tabImagePosY == 0)
                     {
                         e.Graphics.DrawImage(img,
-                                         rect.X + tabImagePosX, rect.Top + (rect.Height - img.Width) / 2);
+                                         rect.X + tabImagePosX, rect.Top + (rect.Height - img.Height) / 2);
                     }
                     else if(tabImagePosX == 0 && tabImagePosY != 0)
                     {
@@ -226,11 +235,11 @@ namespace GartaRia.CusComponent
                         e.Graphics.DrawImage(img,
                                          rect.X + (rect.Width - img.Width) / 2, rect.Top + Padding.Y);
                     }
+                    img.Dispose();
 
                 }
 
             }
-            e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
         }
         #region 控件初始化
         /// <summary>

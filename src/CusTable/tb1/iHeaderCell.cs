@@ -151,11 +151,13 @@ namespace GartaRia.CusTable.tb1
             Brush brush = new SolidBrush(this.BackColor);
             if (IsFocusOn)
             {
+                brush.Dispose();
                 // While hovered, a vertical gradient from white to MouseOverColor replaces the
                 // plain BackColor fill; it spans the whole control, so a partial repaint matches.
                 brush = new System.Drawing.Drawing2D.LinearGradientBrush(this.ClientRectangle, Color.White, MouseOverColor, 90, true);
             }
             g.FillRectangle(brush, rect);
+            brush.Dispose();
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -168,7 +170,10 @@ namespace GartaRia.CusTable.tb1
             Graphics g = e.Graphics;
             SizeF size = g.MeasureString(text, this.Font);
             PointF point = GetPreferredSize(size, rectangle);
-            g.DrawString(text, this.Font, new SolidBrush(this.ForeColor), point);
+            using (Brush brush = new SolidBrush(this.ForeColor))
+            {
+                g.DrawString(text, this.Font, brush, point);
+            }
             DrawSortArrow(g, size, rectangle, point);
         }
 
