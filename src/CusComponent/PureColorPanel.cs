@@ -23,10 +23,10 @@ namespace GartaRia.CusComponent
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
-            Rectangle var_rect = new Rectangle(0, 0, this.ClientSize.Width, this.ClientSize.Height);
+            Rectangle rect = new Rectangle(0, 0, this.ClientSize.Width, this.ClientSize.Height);
             using (Brush brush = new SolidBrush(Color.FromArgb(171, 204, 245)))
             {
-                e.Graphics.FillRectangle(brush, var_rect);
+                e.Graphics.FillRectangle(brush, rect);
             }
         }
 
