@@ -247,10 +247,10 @@ namespace GartaRia.CusTable.tb1
     /// </summary>
     public class iHeaderSortEventArgs : EventArgs
     {
-        public iHeaderSortEventArgs(string p, iCellSortArrow iCellSortArrow)
+        public iHeaderSortEventArgs(string name, iCellSortArrow sortArrow)
         {
-            this.Name = p;
-            this.SortArrow = iCellSortArrow;
+            this.Name = name;
+            this.SortArrow = sortArrow;
         }
 
         #region 字段，属性
