@@ -45,7 +45,7 @@ namespace GartaRia.CusTable.tb1
         /// <summary>
         /// 鼠标是否悬浮在单元格上
         /// </summary>
-        private bool IsFocusOn = false;
+        private bool IsMouseOver = false;
         #endregion
 
         #region
@@ -124,13 +124,13 @@ namespace GartaRia.CusTable.tb1
 
         void iHeaderCell_MouseLeave(object sender, EventArgs e)
         {
-            IsFocusOn = false;
+            IsMouseOver = false;
             this.Refresh();
         }
 
         void iHeaderCell_MouseHover(object sender, EventArgs e)
         {
-            IsFocusOn = true;
+            IsMouseOver = true;
             this.Refresh();
         }
 
@@ -149,7 +149,7 @@ namespace GartaRia.CusTable.tb1
             Graphics g = e.Graphics;
             Rectangle rect = e.ClipRectangle;
             Brush brush = new SolidBrush(this.BackColor);
-            if (IsFocusOn)
+            if (IsMouseOver)
             {
                 brush.Dispose();
                 // While hovered, a vertical gradient from white to MouseOverColor replaces the
