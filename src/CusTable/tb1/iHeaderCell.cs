@@ -233,10 +233,9 @@ namespace GartaRia.CusTable.tb1
         protected PointF GetPreferredSize(SizeF size, Rectangle rect)
         {
             PointF pt = new PointF();
-            Point pos = rect.Location;
             // Centres the text across the control: a width of 120 with text 40 wide gives X = rect
             // X + 40.
-            pt.X = pos.X + (this.Width - size.Width) / 2;
+            pt.X = rect.Location.X + (this.Width - size.Width) / 2;
             pt.Y = rect.Location.Y + (this.Height - size.Height) / 2;
             return pt;
         }
