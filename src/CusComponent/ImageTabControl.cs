@@ -35,14 +35,14 @@ namespace GartaRia.CusComponent
         /// <summary>
         /// 默认尺寸
         /// </summary>
-        private Size defaultSize;
+        private Size defaultItemSize;
 
         private System.ComponentModel.IContainer components;
 
         /// <summary>
         /// 默认尺寸模式
         /// </summary>
-        private TabSizeMode defaultSizeModel;
+        private TabSizeMode defaultSizeMode;
 
         private TabTypeEnum _tabType;
         /// <summary>
@@ -52,8 +52,8 @@ namespace GartaRia.CusComponent
         {
             // ItemSize and SizeMode are captured before TabType is first set, so switching back to
             // Text mode can restore the header layout the base control started with.
-            this.defaultSize = ItemSize;
-            this.defaultSizeModel = SizeMode;
+            this.defaultItemSize = ItemSize;
+            this.defaultSizeMode = SizeMode;
             TabType = TabTypeEnum.ImageText;
             this.backImage = GartaRia.Properties.Resources.select_background;
 
@@ -86,10 +86,10 @@ namespace GartaRia.CusComponent
                 }
                 else
                 {
-                    SizeMode = this.defaultSizeModel;
+                    SizeMode = this.defaultSizeMode;
                     // Text mode gives the captured default back to ItemSize, so header sizes grown
                     // by earlier painting return to the base control's.
-                    ItemSize = this.defaultSize;
+                    ItemSize = this.defaultItemSize;
                 }
             }
         }
