@@ -221,7 +221,7 @@ namespace GartaRia.CusComponent
                 {
                     e.Graphics.DrawImage(backImage, GetTabRect(i));
                 }
-                RectangleF rect = (RectangleF)GetTabRect(i);
+                RectangleF rect = GetTabRect(i);
 
                 //绘制图像
                 if (this.ImageList != null)
