@@ -144,28 +144,28 @@ namespace GartaRia.CusComponent
                 }
                 Rectangle rect = GetTabRect(i);
                 PointF pt = new PointF();
-                SizeF szename =
+                SizeF textSize =
                     TextRenderer.MeasureText(TabPages[i].Text, Font);
 
                 //图片应该有32*32，不满足则重定义标签和图像大小
-                if (ItemSize.Width < szename.Width + this.Padding.X * 2)
+                if (ItemSize.Width < textSize.Width + this.Padding.X * 2)
                 {
                     // The header is widened so the text plus horizontal padding fits. For example,
                     // text 60 pixels wide with Padding.X of 6 gives a width of 72. Setting
                     // ItemSize during painting changes the layout, so the headers settle over
                     // later repaints.
-                    ItemSize = new Size(Convert.ToInt32(szename.Width) + Padding.X * 2, ItemSize.Height);
+                    ItemSize = new Size(Convert.ToInt32(textSize.Width) + Padding.X * 2, ItemSize.Height);
                 }
-                if (this.ImageList != null && ItemSize.Height < szename.Height + ImageList.ImageSize.Height + Padding.Y * 2)
+                if (this.ImageList != null && ItemSize.Height < textSize.Height + ImageList.ImageSize.Height + Padding.Y * 2)
                 {
                     // The height grows to fit the text, the 32-pixel icon and vertical padding.
                     // For example, text 15 high with Padding.Y of 3 gives 15 + 32 + 6 = 53.
-                    ItemSize = new Size(ItemSize.Width, Convert.ToInt32(szename.Height) + ImageList.ImageSize.Height + this.Padding.Y * 2);
+                    ItemSize = new Size(ItemSize.Width, Convert.ToInt32(textSize.Height) + ImageList.ImageSize.Height + this.Padding.Y * 2);
                 };
-                pt.X = rect.X + (rect.Width - szename.Width) / 2;
+                pt.X = rect.X + (rect.Width - textSize.Width) / 2;
                 // The text sits on the bottom edge of the header, above the padding, leaving the
                 // upper part for the icon.
-                pt.Y = rect.Bottom - szename.Height - Padding.Y;
+                pt.Y = rect.Bottom - textSize.Height - Padding.Y;
                 e.Graphics.DrawString(TabPages[i].Text,
                                       this.Font,
                                       SystemBrushes.ControlLightLight,
@@ -272,12 +272,12 @@ namespace GartaRia.CusComponent
                 }
                 Rectangle rect = GetTabRect(i);
                 PointF pt = new PointF();
-                SizeF szename =
+                SizeF textSize =
                     TextRenderer.MeasureText(TabPages[i].Text, Font);
-                pt.X = rect.X + (rect.Width - szename.Width) / 2;
+                pt.X = rect.X + (rect.Width - textSize.Width) / 2;
                 // Text is centred vertically here, unlike the image modes, which push it to the
                 // bottom edge.
-                pt.Y = rect.Y + (rect.Height - szename.Height) / 2;
+                pt.Y = rect.Y + (rect.Height - textSize.Height) / 2;
 
                 e.Graphics.DrawString(TabPages[i].Text,
                                       this.Font,

@@ -166,13 +166,13 @@ namespace GartaRia.CusComponent
                 }
                 Rectangle rect = GetTabRect(i);
                 PointF pt = new PointF();
-                SizeF szename =
+                SizeF textSize =
                     TextRenderer.MeasureText(TabPages[i].Text, Font);
 
-                pt.X = rect.X + (rect.Width - szename.Width) / 2;
+                pt.X = rect.X + (rect.Width - textSize.Width) / 2;
                 // Without offsets, the text sits on the bottom edge of the header above the
                 // vertical padding.
-                pt.Y = rect.Bottom - szename.Height - Padding.Y;
+                pt.Y = rect.Bottom - textSize.Height - Padding.Y;
                 // The shadow copy takes only the vertical offset, while the top copy below also
                 // moves by TextPointXoffset, so a non-zero X offset separates the two copies
                 // sideways.
